@@ -1,0 +1,20 @@
+using ClosedXML.Excel;
+using System.Data;
+using System.IO;
+
+namespace CapaDatos_CSCAVisor
+{
+    public class ArchExcel
+    {
+        public void guardarArchivoExcel(DataTable pDTable, string pNombreHoja, string pNombreArchivo)
+        {
+            XLWorkbook wb = new XLWorkbook();
+            string vArchivo = Path.GetFileNameWithoutExtension(pNombreArchivo);
+
+            wb.Worksheets.Add(pDTable, pNombreHoja);
+            wb.PageOptions.Header.Center.AddText("Documento: " + vArchivo + " generado con CaldaLia");
+
+            wb.SaveAs(pNombreArchivo);
+        }
+    }
+}
