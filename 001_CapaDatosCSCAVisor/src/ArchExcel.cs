@@ -11,8 +11,8 @@ namespace CapaDatos_CSCAVisor
             XLWorkbook wb = new XLWorkbook();
             string vArchivo = Path.GetFileNameWithoutExtension(pNombreArchivo);
 
-            wb.Worksheets.Add(pDTable, pNombreHoja);
-            wb.PageOptions.Header.Center.AddText("Documento: " + vArchivo + " generado con CaldaLia");
+            IXLWorksheet ws = wb.Worksheets.Add(pDTable, pNombreHoja);
+            ws.PageSetup.Header.Center.AddText("Documento: " + vArchivo + " generado con CaldaLia");
 
             wb.SaveAs(pNombreArchivo);
         }

@@ -1,4 +1,3 @@
-using CapaEntidades_CSCAVisor;
 using CapaLogica_CSCAVisor;
 using CaldaLia.Properties;
 using System;
@@ -352,7 +351,7 @@ namespace CaldaLia
                     {
                         if (ObjLogicaCdEs.Foto_Clientes_Fotos(objEntidadesCdES.Id_Cliente, out arrayFoto) == true)
                         {
-                            fila.Cells[6].Value = arrayFoto;
+                            fila.Cells[6].Value = Image.FromStream(new MemoryStream(arrayFoto));
                         }
                         else
                         {
@@ -491,7 +490,7 @@ namespace CaldaLia
                 {
                     if (ObjLogicaCdEs.Foto_Clientes_Fotos(objEntidadesCdES.Id_Cliente, out arrayFoto) == true)
                     {
-                        fila.Cells[6].Value = arrayFoto;
+                        fila.Cells[6].Value = Image.FromStream(new MemoryStream(arrayFoto));
                     }
                     else
                     {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CapaLogica_CSCAVisor;
-using CapaEntidades_CSCAVisor;
+using Clientes = CapaEntidades_CSCAVisor.Clientes;
 
 namespace CaldaLia
 {

@@ -146,10 +146,6 @@ namespace CapaLogica_CSCAVisor
 
         } // Fin Metodo MovimientosCliente_EnElDia
 
-        /// <summary>
-        /// The error message below names MovimientosCliente_EnElDia, so an error text alone does
-        /// not tell which of the two methods failed.
-        /// </summary>
         public DataTable CP_SCA_Rpt_Resumen(DateTime pFecha,string pMostrar_Entrada_EntSal ,string pTipoFiltro, string pId_Accesos, string pId_Controladores)
         {
             DataTable Resultado = new DataTable();
@@ -160,7 +156,7 @@ namespace CapaLogica_CSCAVisor
             }
             catch (Exception Ex)
             {
-                throw new Exception("ERROR: Capa: Logica. Clase: CD_ES. Método: MovimientosCliente_EnElDia(). Excepcion: Exception. Descripcion: " + Ex.Message);
+                throw new Exception("ERROR: Capa: Logica. Clase: CD_ES. Método: CP_SCA_Rpt_Resumen(). Excepcion: Exception. Descripcion: " + Ex.Message);
             }
 
             return Resultado;
