@@ -42,8 +42,11 @@ namespace CaldaLia.Tests
                   INSERT INTO Clientes VALUES (500, 'X-500', 'ZZPRUEBA, PAGO', 'F', '', '2020-05-06', 'ACTIVO'),
                     (501, 'X-501', 'ZZPRUEBA, IMPAGO', 'F', '/no/existe.jpg', NULL, 'CADETE'),
                     (502, 'X-502', 'ZZPRUEBA S.A.', 'J', '', NULL, 'EMPRESA') ON CONFLICT DO NOTHING;
-                  INSERT INTO Clientes_Fotos VALUES (500, decode('89504e470d0a1a0a', 'hex')) ON CONFLICT DO NOTHING;");
+                  INSERT INTO Clientes_Fotos VALUES (500, decode('" + FotoPng + "', 'hex')) ON CONFLICT DO NOTHING;");
         }
+
+        /// <summary>A 1x1 PNG, the photo of person 500.</summary>
+        public const string FotoPng = "89504e470d0a1a0a0000000d494844520000000100000001080300000028cb34bb00000003504c54457e7e7eff1470c30000000a4944415408d76360000000020001e221bc330000000049454e44ae426082";
 
         public static int Movimiento(string tipo, int cliente, int acceso, int controlador, string resultado, string fecha = "LOCALTIMESTAMP(0)", string observacion = "prueba")
         {
@@ -82,25 +85,32 @@ namespace CaldaLia.Tests
         }
 
         /// <summary>
-        /// Hands each modal dialog that opens from now on to the next answer, in order; returns the
-        /// list of the dialogs answered (their captions).
+        /// Hands each modal dialog that opens from now on to the next answer, in order; one past the
+        /// answers is cancelled. Seen lists their captions; Dispose stops answering.
         /// </summary>
-        public static List<string> Answer(params Action<Form>[] answers)
+        public static Dialogos Answer(params Action<Form>[] answers) => new Dialogos(answers);
+
+        public sealed class Dialogos : IDisposable
         {
-            var seen = new List<string>();
-            var done = new HashSet<Form>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            public readonly List<string> Seen = new List<string>();
+            readonly HashSet<Form> done = new HashSet<Form>();
+            readonly Timer timer = new Timer { Interval = 100 };
+
+            public Dialogos(Action<Form>[] answers)
             {
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
-                if (dialog == null) return;
-                done.Add(dialog);
-                seen.Add(dialog.Text);
-                if (seen.Count == answers.Length) timer.Stop();
-                answers[seen.Count - 1](dialog);
-            };
-            timer.Start();
-            return seen;
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
+                    if (dialog == null) return;
+                    done.Add(dialog);
+                    Seen.Add(dialog.Text);
+                    if (Seen.Count <= answers.Length) answers[Seen.Count - 1](dialog);
+                    else dialog.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+            }
+
+            public void Dispose() => timer.Dispose();
         }
 
         public static void Close()

@@ -123,7 +123,7 @@ namespace CaldaLia.Tests
         public void Foto_Clientes_Fotos_devuelve_los_bytes_solo_si_hay_fila()
         {
             Assert.True(ObjCdEs.Foto_Clientes_Fotos(500, out byte[] foto));
-            Assert.Equal(new byte[] { 0x89, 0x50, 0x4e, 0x47, 0x0d, 0x0a, 0x1a, 0x0a }, foto);
+            Assert.Equal(Db.FotoPng, BitConverter.ToString(foto).Replace("-", "").ToLowerInvariant());
 
             Assert.False(ObjCdEs.Foto_Clientes_Fotos(501, out foto));
             Assert.Null(foto);

@@ -13,7 +13,8 @@ namespace CaldaLia
     {
         public static bool Verify(string clave)
         {
-            string hashConfigurado = ConfigurationManager.AppSettings["Admin_Clave_SHA256"];
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            string hashConfigurado = config.AppSettings.Settings["Admin_Clave_SHA256"]?.Value;
             if (string.IsNullOrWhiteSpace(hashConfigurado) || clave == null) return false;
 
             using (SHA256 sha = SHA256.Create())

@@ -17,7 +17,8 @@ namespace CaldaLia
         public frmVisor()
         {
             InitializeComponent();
-            timerStandBy.Interval = Convert.ToInt32(ConfigurationManager.AppSettings["Tiempo_Seg_Visor"]) * 1000;
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            timerStandBy.Interval = Convert.ToInt32(config.AppSettings.Settings["Tiempo_Seg_Visor"].Value) * 1000;
             standBy();
         }
 
