@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 static class TSql
 {
-    static readonly Regex Token = new(@"\G(?:[Nn]?'(?:[^']|'')*'|\[[^\]]*\]|[A-Za-z_@#][A-Za-z0-9_@#$]*|\d+(?:\.\d+)?|\s+|.)", RegexOptions.Compiled);
+    static readonly Regex Token = new(@"\G(?:'(?:[^']|'')*'|[A-Za-z_@#][A-Za-z0-9_@#$]*|\d+(?:\.\d+)?|\s+|.)", RegexOptions.Compiled);
 
     public static List<string> Tokens(string sql)
     {
@@ -16,7 +16,7 @@ static class TSql
 
     static bool Is(string token, string word) => string.Equals(token, word, StringComparison.OrdinalIgnoreCase);
     static bool Blank(string token) => string.IsNullOrWhiteSpace(token);
-    static bool Literal(string token) => token.Contains('\'');
+    static bool Literal(string token) => token.StartsWith('\'');
 
     static int Next(List<string> t, int i) { i++; while (i < t.Count && Blank(t[i])) i++; return i; }
     static int Prev(List<string> t, int i) { i--; while (i >= 0 && Blank(t[i])) i--; return i; }
@@ -34,8 +34,6 @@ static class TSql
             if (Is(tok, "GETDATE") && n < t.Count && t[n] == "(") { output.Append("LOCALTIMESTAMP"); i = Next(t, n); continue; }
             if (Is(tok, "ISNULL")) { output.Append("COALESCE"); continue; }
             if (Is(tok, "LIKE")) { output.Append("ILIKE"); continue; }
-            if (tok.StartsWith('[')) { output.Append('"').Append(tok, 1, tok.Length - 2).Append('"'); continue; }
-            if (tok.Length > 1 && tok[1] == '\'' && tok[0] != '\'') { output.Append(tok, 1, tok.Length - 1); continue; }
             if (Is(tok, "TOP") && n < t.Count)
             {
                 if (t[n] == "(") { limit = t[Next(t, n)]; i = Next(t, Next(t, n)); }
@@ -90,13 +88,7 @@ static class TSql
         string size = type.Groups[2].Value;
         string value = "(" + Translate(args[1]) + ")";
         string style = args.Count > 2 ? args[2].Trim() : "";
-        switch (name)
-        {
-            case "DATE": return $"CAST({value} AS date)";
-            case "DATETIME": return $"CAST({value} AS timestamp)";
-            case "INT": return $"CAST({value} AS integer)";
-            case "XML": return $"CAST({value} AS xml)";
-        }
+        if (name == "DATE") return $"CAST({value} AS date)";
         string text = style switch
         {
             "108" => $"to_char(CAST({value} AS timestamp), 'HH24:MI:SS')",
