@@ -55,7 +55,7 @@ case "${1:-}" in
   test)
     cd Tests/bin/Debug/net48
     status=0
-    x mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" CaldaLia.Tests.dll -parallel none | tee "$ROOT/build/tests.log" || status=$?
+    x timeout 1200 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" CaldaLia.Tests.dll -parallel none | tee "$ROOT/build/tests.log" || status=$?
     # The xunit summary as the plain closing line: "N passed, N failed".
     sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$ROOT/build/tests.log" |
       { read -r total errors failed skipped && echo "tests: $((total - errors - failed - skipped)) passed, $((errors + failed)) failed, $skipped skipped"; }

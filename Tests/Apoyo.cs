@@ -85,8 +85,9 @@ namespace CaldaLia.Tests
         }
 
         /// <summary>
-        /// Hands each modal dialog that opens from now on to the next answer, in order; one past the
-        /// answers is cancelled. Seen lists their captions; Dispose stops answering.
+        /// Hands each modal dialog that opens from now on to the next answer, in order, and again
+        /// every half second while it stays open; one past the answers is cancelled. Seen lists their
+        /// captions; Dispose stops answering.
         /// </summary>
         public static Dialogos Answer(params Action<Form>[] answers) => new Dialogos(answers);
 
@@ -95,19 +96,34 @@ namespace CaldaLia.Tests
             public readonly List<string> Seen = new List<string>();
             readonly HashSet<Form> done = new HashSet<Form>();
             readonly Timer timer = new Timer { Interval = 100 };
+            readonly Action<Form>[] answers;
+            Form current;
+            int index, ticks;
 
             public Dialogos(Action<Form>[] answers)
             {
+                this.answers = answers;
                 timer.Tick += (s, e) =>
                 {
                     var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
-                    if (dialog == null) return;
-                    done.Add(dialog);
-                    Seen.Add(dialog.Text);
-                    if (Seen.Count <= answers.Length) answers[Seen.Count - 1](dialog);
-                    else dialog.DialogResult = DialogResult.Cancel;
+                    if (dialog != null)
+                    {
+                        done.Add(dialog);
+                        Seen.Add(dialog.Text);
+                        current = dialog;
+                        index = Seen.Count - 1;
+                        ticks = 0;
+                        Answer();
+                    }
+                    else if (current != null && !current.IsDisposed && current.Visible && ++ticks % 5 == 0) Answer();
                 };
                 timer.Start();
+            }
+
+            void Answer()
+            {
+                if (index < answers.Length) answers[index](current);
+                else current.DialogResult = DialogResult.Cancel;
             }
 
             public void Dispose() => timer.Dispose();
