@@ -18,8 +18,10 @@ class TdsWriter
     public void EnvChange(int type, byte[] newValue, byte[] oldValue)
     {
         Byte(0xE3); UShort(3 + newValue.Length + oldValue.Length);
-        Byte(type); Byte(type == 7 ? newValue.Length : newValue.Length / 2); Bytes(newValue);
-        Byte(oldValue.Length / 2); Bytes(oldValue);
+        // Types 1-6 carry B_VARCHAR (length in characters); 7 and up B_VARBYTE (length in bytes).
+        int unit = type >= 7 ? 1 : 2;
+        Byte(type); Byte(newValue.Length / unit); Bytes(newValue);
+        Byte(oldValue.Length / unit); Bytes(oldValue);
     }
 
     public void LoginAck()
