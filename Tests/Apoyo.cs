@@ -120,10 +120,12 @@ namespace CaldaLia.Tests
                 timer.Start();
             }
 
+            // Answered after the tick returns, so that a dialog the answer opens is seen by later ticks.
             void Answer()
             {
-                if (index < answers.Length) answers[index](current);
-                else current.DialogResult = DialogResult.Cancel;
+                Form dialog = current;
+                Action<Form> answer = index < answers.Length ? answers[index] : (f => f.DialogResult = DialogResult.Cancel);
+                dialog.BeginInvoke((Action)(() => answer(dialog)));
             }
 
             public void Dispose() => timer.Dispose();

@@ -290,6 +290,8 @@ namespace CaldaLia.Tests
             Db.Movimiento("E", 500, 1, 1, "S");
             var form = Detallado();
             var guardar = Ui.Field<SaveFileDialog>(form, "saveFileDialogExcel");
+            // The dialog opens on an empty folder of its own, whatever folder it showed last time.
+            guardar.InitialDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
 
             using (var dialogos = Ui.Answer(
                 dialogo => ((IButtonControl)dialogo.AcceptButton).PerformClick(),
