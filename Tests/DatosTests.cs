@@ -165,6 +165,29 @@ namespace CaldaLia.Tests
         }
 
         [Fact]
+        public void Las_consultas_devuelven_su_conexion_al_pool()
+        {
+            // With a pool of one connection, a query that keeps its connection makes the next one time out.
+            string cadena = CapaDatos_CSCAVisor.Conexion.strConexion;
+            CapaDatos_CSCAVisor.Conexion.strConexion = cadena + ";Max Pool Size=1;Connect Timeout=3";
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.NotEmpty(new CD_Accesos().TraerTodosAccesos());
+                    Assert.NotEmpty(new CD_Controladores().TraerTodosControladores());
+                    Assert.Equal(new[] { 1, 2 }, new CD_Controladores().TraerControladores("C", "1,2", null).OrderBy(x => x));
+                    ObjCdEs.CP_SCA_Rpt_Resumen(DateTime.Today, "ES", "A", "1,2", null);
+                    ObjCdEs.CP_Browse_CD_ES_Log(DateTime.Today, DateTime.Today, 0, "ES", "", "", null, null);
+                }
+            }
+            finally
+            {
+                CapaDatos_CSCAVisor.Conexion.strConexion = cadena;
+            }
+        }
+
+        [Fact]
         public void Exportar_Excel_escribe_la_tabla_en_el_archivo()
         {
             var tabla = new DataTable();

@@ -8,13 +8,15 @@ namespace CapaDatos_CSCAVisor
     {
         public void guardarArchivoExcel(DataTable pDTable, string pNombreHoja, string pNombreArchivo)
         {
-            XLWorkbook wb = new XLWorkbook();
-            string vArchivo = Path.GetFileNameWithoutExtension(pNombreArchivo);
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                string vArchivo = Path.GetFileNameWithoutExtension(pNombreArchivo);
 
-            IXLWorksheet ws = wb.Worksheets.Add(pDTable, pNombreHoja);
-            ws.PageSetup.Header.Center.AddText("Documento: " + vArchivo + " generado con CaldaLia");
+                IXLWorksheet ws = wb.Worksheets.Add(pDTable, pNombreHoja);
+                ws.PageSetup.Header.Center.AddText("Documento: " + vArchivo + " generado con CaldaLia");
 
-            wb.SaveAs(pNombreArchivo);
+                wb.SaveAs(pNombreArchivo);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using CapaEntidades_CSCAVisor;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 
 namespace CapaDatos_CSCAVisor
@@ -48,6 +49,11 @@ namespace CapaDatos_CSCAVisor
             catch (Exception Ex)
             {
                 throw new Exception("ERROR: Capa: DATOS. Clase: CD_Controladores. Método: TraerTodosAccesos(). Excepcion: Exception. Descripcion: " + Ex.Message);
+            }
+            finally
+            {
+                if (vSqlConex.State == ConnectionState.Open)
+                    vSqlConex.Close();
             }
 
             return vLstAccesos;

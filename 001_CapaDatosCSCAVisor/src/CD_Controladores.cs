@@ -1,6 +1,7 @@
 using CapaEntidades_CSCAVisor;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 
 namespace CapaDatos_CSCAVisor
@@ -55,6 +56,11 @@ namespace CapaDatos_CSCAVisor
             {
                 throw new Exception("ERROR: Capa: DATOS. Clase: CD_Controladores. Método: TraerControladores(). Excepcion: Exception. Descripcion: " + Ex.Message);
             }
+            finally
+            {
+                if (vSqlConex.State == ConnectionState.Open)
+                    vSqlConex.Close();
+            }
 
             return vLstControladores;
 
@@ -100,6 +106,11 @@ namespace CapaDatos_CSCAVisor
             catch (Exception Ex)
             {
                 throw new Exception("ERROR: Capa: DATOS. Clase: CD_Controladores. Método: TraerTodosControladores(). Excepcion: Exception. Descripcion: " + Ex.Message);
+            }
+            finally
+            {
+                if (vSqlConex.State == ConnectionState.Open)
+                    vSqlConex.Close();
             }
 
             return vLstControladores;

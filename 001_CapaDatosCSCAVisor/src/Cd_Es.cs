@@ -376,6 +376,11 @@ namespace CapaDatos_CSCAVisor
             {
                 throw new Exception("ERROR: Capa: DATOS. Clase: CD_ES. Método: CP_SCA_Rpt_Resumen(). Excepcion: Exception. Descripcion: " + Ex.Message);
             }
+            finally
+            {
+                if (vSqlConex.State == ConnectionState.Open)
+                    vSqlConex.Close();
+            }
 
             return vDatosTabla;
 
@@ -420,6 +425,11 @@ namespace CapaDatos_CSCAVisor
             catch (Exception Ex)
             {
                 throw new Exception("ERROR: Capa: DATOS. Clase: CD_ES. Método: CP_Browse_CD_ES_Log(). Excepcion: Exception. Descripcion: " + Ex.Message);
+            }
+            finally
+            {
+                if (vSqlConex.State == ConnectionState.Open)
+                    vSqlConex.Close();
             }
 
             return vDatosTabla;
