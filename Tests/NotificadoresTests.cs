@@ -65,7 +65,8 @@ namespace CaldaLia.Tests
             Db.Movimiento("E", 500, 52, 520, "S");
             var notificador = new NotificadorEgresos(52);
             int avisos = 0;
-            Action<object, SqlNotificationEventArgs> manejador = (s, e) => Interlocked.Increment(ref avisos);
+            SqlNotificationEventArgs aviso = null;
+            Action<object, SqlNotificationEventArgs> manejador = (s, e) => { aviso = e; Interlocked.Increment(ref avisos); };
 
             notificador.Inicializar();
             try
@@ -75,6 +76,7 @@ namespace CaldaLia.Tests
 
                 Db.Movimiento("S", 501, 52, 521, "S");
                 Assert.True(SpinWait.SpinUntil(() => avisos > 0, 10000));
+                Assert.Equal(SqlNotificationType.Change, aviso.Type);
 
                 filas = notificador.ControlarActualizacionesIngresos(manejador);
                 Assert.Equal(2, filas.Rows.Count);

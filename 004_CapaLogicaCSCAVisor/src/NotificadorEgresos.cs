@@ -51,7 +51,7 @@ namespace CapaLogica_CSCAVisor
             Consulta += " CA.Descripcion AS Acceso,";
             Consulta += " CC.Descripcion AS Controlador";
             Consulta += " FROM";
-            Consulta += " CD_ES CE, Clientes CL, CD_Accesos CA, CD_Controladores CC";
+            Consulta += " dbo.CD_ES CE, dbo.Clientes CL, dbo.CD_Accesos CA, dbo.CD_Controladores CC";
             Consulta += " WHERE";
             Consulta += " CE.Id_Cliente = CL.Id_Cliente";
             Consulta += " AND CE.Id_Acceso = CA.Id_Acceso";
@@ -60,8 +60,8 @@ namespace CapaLogica_CSCAVisor
             // Id_Acceso is an int, so concatenating it cannot inject SQL text.
             Consulta += " AND CE.Id_Acceso = " + Id_Acceso.ToString();
             Consulta += " AND CE.Fecha >= CONVERT(DATE, '20181205')";
-            // Unlike the entries notifier, this query has no TOP, so every matching exit from the
-            // date in line 382 onward is loaded.
+            // Unlike the entries notifier, which keeps the latest 20, every matching exit from the
+            // date above onward is loaded.
             Consulta += " ORDER BY CE.Id_Es DESC";
 
             using (SqlConnection ObjSqlConexion = new SqlConnection(CapaDatos_CSCAVisor.Conexion.strConexion))

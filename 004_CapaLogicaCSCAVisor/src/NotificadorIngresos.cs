@@ -38,9 +38,9 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public DataTable ControlarActualizacionesIngresos(Action<Object, SqlNotificationEventArgs> pManejador)
         {
-            // TOP 20 together with ORDER BY CE.Id_Es DESC keeps only the 20 most recent entries,
-            // assuming ids grow over time.
-            string Consulta = "SELECT TOP 20";
+            // Query notifications accept only two-part table names and no TOP, so the 20 most recent
+            // entries (ORDER BY CE.Id_Es DESC, assuming ids grow over time) are kept after loading.
+            string Consulta = "SELECT";
             Consulta += " CONVERT(VARCHAR(20), CE.Fecha, 120) AS Fecha,";
             Consulta += " CL.Razon_Social AS Apellido_Nombre,";
             Consulta += " CASE";
@@ -50,7 +50,7 @@ namespace CapaLogica_CSCAVisor
             Consulta += " CA.Descripcion AS Acceso,";
             Consulta += " CC.Descripcion AS Controlador";
             Consulta += " FROM";
-            Consulta += " CD_ES CE, Clientes CL, CD_Accesos CA, CD_Controladores CC";
+            Consulta += " dbo.CD_ES CE, dbo.Clientes CL, dbo.CD_Accesos CA, dbo.CD_Controladores CC";
             Consulta += " WHERE";
             Consulta += " CE.Id_Cliente = CL.Id_Cliente";
             Consulta += " AND CE.Id_Acceso = CA.Id_Acceso";
@@ -89,6 +89,8 @@ namespace CapaLogica_CSCAVisor
                     // references see the new rows.
                     DtResultadoQuery.Clear();
                     DtResultadoQuery.Load(ObjSqlComando.ExecuteReader(CommandBehavior.CloseConnection));
+                    while (DtResultadoQuery.Rows.Count > 20)
+                        DtResultadoQuery.Rows.RemoveAt(20);
 
                     // Only the field is cleared; the subscription stays alive on the server until
                     // it fires.

@@ -1,7 +1,8 @@
 // SQL Server stand-in for CaldaLia: query notifications as SqlDependency uses them. It answers
 // SqlDependency's broker statements (queue, service, dialog, WAITFOR(RECEIVE ...), drops), keeps each
 // subscribed command's tables, and when PostgreSQL reports a change to one of them (trigger + NOTIFY)
-// puts one QueryNotification message on the subscriber's queue; each subscription fires once.
+// puts one QueryNotification message on the subscriber's queue; each subscription fires once. As SQL Server, it
+// fires at once a subscription whose statement can't be notified (TOP, or a table named without its schema).
 using System.Security;
 using System.Text.RegularExpressions;
 using Npgsql;
@@ -11,14 +12,15 @@ record Subscription(string Id, string Options)
 {
     public string Queue => Regex.Match(Options, @"service=""?([^;""]*)", RegexOptions.IgnoreCase).Groups[1].Value;
     public HashSet<string> Tables = new();
+    public string Kind = "type=\"change\" source=\"data\" info=\"insert\"";
 }
 
 static class Broker
 {
     const string MessageType = "http://schemas.microsoft.com/SQL/Notifications/QueryNotification";
     static readonly object gate = new();
-    static readonly Dictionary<string, Queue<string>> queues = new(StringComparer.OrdinalIgnoreCase);
-    static readonly Dictionary<string, (Session Session, TaskCompletionSource<string> Message)> receivers = new(StringComparer.OrdinalIgnoreCase);
+    static readonly Dictionary<string, Queue<Subscription>> queues = new(StringComparer.OrdinalIgnoreCase);
+    static readonly Dictionary<string, (Session Session, TaskCompletionSource<Subscription> Message)> receivers = new(StringComparer.OrdinalIgnoreCase);
     static readonly List<Subscription> subscriptions = new();
     static readonly HashSet<string> tables = new() { "cd_es", "clientes", "cd_accesos", "cd_controladores", "clientes_fotos", "cd_log" };
     static readonly Guid dialog = Guid.NewGuid();
@@ -39,7 +41,7 @@ static class Broker
         if (Regex.IsMatch(sql, @"^\s*CREATE\s+PROCEDURE\b", RegexOptions.IgnoreCase)) { w.Done(doneToken, 0, 0, 0); return 1; }
         if (Regex.IsMatch(sql, @"\bCREATE\s+QUEUE\b", RegexOptions.IgnoreCase))
         {
-            lock (gate) queues.TryAdd(Name(sql, "CREATE QUEUE"), new Queue<string>());
+            lock (gate) queues.TryAdd(Name(sql, "CREATE QUEUE"), new Queue<Subscription>());
             foreach (var output in parameters.Where(x => x.Output)) output.Value = dialog;
             w.Done(doneToken, 0, 0, 0);
             return 1;
@@ -59,8 +61,8 @@ static class Broker
         {
             string queue = Name(sql, "FROM");
             int timeout = Convert.ToInt32(parameters.FirstOrDefault(x => x.Name == "@p2")?.Value ?? 0);
-            string message = null;
-            var waiting = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Subscription message = null;
+            var waiting = new TaskCompletionSource<Subscription>(TaskCreationOptions.RunContinuationsAsynchronously);
             lock (gate)
             {
                 if (queues.TryGetValue(queue, out var pending) && pending.Count > 0) message = pending.Dequeue();
@@ -91,24 +93,33 @@ static class Broker
         return 0;
     }
 
-    static void Received(TdsWriter w, int doneToken, string notifyId)
+    static void Received(TdsWriter w, int doneToken, Subscription message)
     {
         w.Columns(new[] { ("message_type_name", 's'), ("conversation_handle", 'g'), ("message_body", 'x') });
-        if (notifyId != null)
+        if (message != null)
         {
-            string key = SecurityElement.Escape(SecurityElement.Escape(notifyId));
+            string key = SecurityElement.Escape(SecurityElement.Escape(message.Id));
             w.Byte(0xD1);
             w.Value('s', MessageType);
             w.Value('g', dialog);
-            w.Value('x', $"<qn:QueryNotification xmlns:qn=\"{MessageType}\" id=\"0\" type=\"change\" source=\"data\" info=\"insert\" database_id=\"5\"><qn:Message>{key}</qn:Message></qn:QueryNotification>");
+            w.Value('x', $"<qn:QueryNotification xmlns:qn=\"{MessageType}\" id=\"0\" {message.Kind} database_id=\"5\"><qn:Message>{key}</qn:Message></qn:QueryNotification>");
         }
-        w.Done(doneToken, 0x10, 0xC1, notifyId == null ? 0 : 1);
+        w.Done(doneToken, 0x10, 0xC1, message == null ? 0 : 1);
     }
 
     public static void Subscribe(Subscription subscription, string sql)
     {
-        subscription.Tables.UnionWith(TSql.Tokens(sql).Select(x => x.ToLowerInvariant()).Where(tables.Contains));
-        lock (gate) subscriptions.Add(subscription);
+        var t = TSql.Tokens(sql).Where(x => !string.IsNullOrWhiteSpace(x)).ToList();
+        subscription.Tables.UnionWith(t.Select(x => x.ToLowerInvariant()).Where(tables.Contains));
+        bool valid = !t.Any(x => x.Equals("TOP", StringComparison.OrdinalIgnoreCase)) &&
+                     Enumerable.Range(0, t.Count).All(i => !tables.Contains(t[i].ToLowerInvariant()) || (i > 0 && t[i - 1] == "."));
+        lock (gate)
+        {
+            subscriptions.Add(subscription);
+            if (valid) return;
+            subscription.Kind = "type=\"subscribe\" source=\"statement\" info=\"invalid\"";
+            Fire(subscription);
+        }
     }
 
     // A changed table fires, once, every subscription that reads it.
@@ -116,13 +127,16 @@ static class Broker
     {
         lock (gate)
         {
-            foreach (var subscription in subscriptions.Where(x => x.Tables.Contains(table)).ToList())
-            {
-                subscriptions.Remove(subscription);
-                if (receivers.Remove(subscription.Queue, out var receiver) && receiver.Message.TrySetResult(subscription.Id)) continue;
-                if (queues.TryGetValue(subscription.Queue, out var pending)) pending.Enqueue(subscription.Id);
-            }
+            foreach (var subscription in subscriptions.Where(x => x.Tables.Contains(table)).ToList()) Fire(subscription);
         }
+    }
+
+    // Under the gate: the subscriber's waiting RECEIVE gets the message, else its queue keeps it.
+    static void Fire(Subscription subscription)
+    {
+        subscriptions.Remove(subscription);
+        if (receivers.Remove(subscription.Queue, out var receiver) && receiver.Message.TrySetResult(subscription)) return;
+        if (queues.TryGetValue(subscription.Queue, out var pending)) pending.Enqueue(subscription);
     }
 
     // ATTENTION: a session's waiting RECEIVE is dropped without an answer.
