@@ -111,7 +111,7 @@ namespace CaldaLia.Tests
         }
 
         [Fact]
-        public void Egresos_muestran_la_ultima_salida()
+        public void Egresos_muestran_cada_salida_nueva()
         {
             var form = Mostrar();
             var grid = Ui.Control<DataGridView>(form, "dgvEgresos");
@@ -121,6 +121,13 @@ namespace CaldaLia.Tests
             Assert.True(Ui.Until(() => grid.Rows.Count > 0 && (string)grid.Rows[0].Cells[1].Value == "ZZPRUEBA, IMPAGO"));
             Assert.Equal("Satisfactorio", grid.Rows[0].Cells[2].Value);
             Assert.Equal(Color.Green, grid.Rows[0].Cells[2].Style.BackColor);
+
+            // Two exits within one tick both appear.
+            int antes = grid.Rows.Count;
+            Db.Sql("INSERT INTO CD_ES (Tipo, Fecha, Id_Cliente, Id_Acceso, Id_Controlador, Resultado, Observacion) VALUES " +
+                   "('S', LOCALTIMESTAMP(0) + interval '2 hours', 500, 1, 1, 'S', 'primera'), ('S', LOCALTIMESTAMP(0) + interval '3 hours', 501, 2, 3, 'N', 'segunda')");
+            Assert.True(Ui.Until(() => grid.Rows.Count == antes + 2));
+            Assert.Equal(new[] { "segunda", "primera" }, grid.Rows.Cast<DataGridViewRow>().Take(2).Select(x => (string)x.Cells[3].Value));
         }
 
         [Fact]
@@ -261,6 +268,17 @@ namespace CaldaLia.Tests
 
             Assert.NotEmpty(grid.Rows);
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), x => Assert.Equal("3", x.Cells[14].Value));
+
+            // The person filter with no person chosen is refused, by the report and by the export.
+            Ui.Control<TextBox>(form, "txtFiltroPorPersona").Text = "";
+            var avisos = new System.Collections.Generic.List<string>();
+            Action<Form> aviso = box => { avisos.Add(Ui.MessageText(box)); box.DialogResult = DialogResult.OK; };
+            using (Ui.Answer(aviso, aviso))
+            {
+                Ui.Control<Button>(form, "btnActualizar").PerformClick();
+                Ui.Control<Button>(form, "btnExportarExcel").PerformClick();
+            }
+            Assert.Equal(new[] { "No se seleccionó ningun cliente", "No se seleccionó ningun cliente" }, avisos);
         }
 
         [Fact]

@@ -363,9 +363,10 @@ namespace CaldaLia
                                 {
                                     Image daImg = Image.FromStream(stream);
                                     // The stream is closed at the end of the using block, so the
-                                    // cell receives a clone rather than the image that was read
-                                    // from it.
+                                    // cell receives a clone, and the image that was read from it
+                                    // is released.
                                     fila.Cells[6].Value = daImg.Clone();
+                                    daImg.Dispose();
                                 }
                             }
                             else
@@ -430,94 +431,100 @@ namespace CaldaLia
 
             if (Ult_Id_Es_Egreso_Aux != Ult_Id_Es_Egreso)
             {
-                CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = new CapaEntidades_CSCAVisor.Cd_Es();
+                // Every exit after the last one shown is listed, as for entries. On the first tick
+                // none has been shown yet, and only the latest exit on record is listed.
+                List<int> Egresos = ObjLogicaCdEs.TraerMovimientos("S", Ult_Id_Es_Egreso == 0 ? Ult_Id_Es_Egreso_Aux - 1 : Ult_Id_Es_Egreso, Ult_Id_Es_Egreso_Aux, Tipo_Filtro_Vista_PorAcceso_PorControlador, Id_Controladores, Id_Accesos);
 
-                Ult_Id_Es_Egreso = Ult_Id_Es_Egreso_Aux;
-                // Only the newest exit id is fetched and shown. Ids between the previous and the
-                // new one are not requested.
-                objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(Ult_Id_Es_Egreso);
-
-
-                DataGridViewRow fila = new DataGridViewRow();
-                fila.CreateCells(dgvEgresos);
-
-                fila.Height = 100;
-
-                fila.Cells[0].Style.Font = new Font(FontFamily.GenericSansSerif, 12, System.Drawing.FontStyle.Bold);
-                fila.Cells[0].Value = objEntidadesCdES.Fecha;
-
-                fila.Cells[1].Style.Font = new Font(FontFamily.GenericSansSerif, 10, System.Drawing.FontStyle.Bold);
-                fila.Cells[1].Value = objEntidadesCdES.Apellido_Nombre;
-
-                fila.Cells[2].Value = objEntidadesCdES.Resultado;
-                fila.Cells[2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-
-                if (objEntidadesCdES.Resultado == "ERRONEO")
+                foreach (int id in Egresos)
                 {
-                    if (Flag_GenerarSonidoAccesoERROR == true)
+                    CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = new CapaEntidades_CSCAVisor.Cd_Es();
+
+                    Ult_Id_Es_Egreso = id;
+                    objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(Ult_Id_Es_Egreso);
+
+
+                    DataGridViewRow fila = new DataGridViewRow();
+                    fila.CreateCells(dgvEgresos);
+
+                    fila.Height = 100;
+
+                    fila.Cells[0].Style.Font = new Font(FontFamily.GenericSansSerif, 12, System.Drawing.FontStyle.Bold);
+                    fila.Cells[0].Value = objEntidadesCdES.Fecha;
+
+                    fila.Cells[1].Style.Font = new Font(FontFamily.GenericSansSerif, 10, System.Drawing.FontStyle.Bold);
+                    fila.Cells[1].Value = objEntidadesCdES.Apellido_Nombre;
+
+                    fila.Cells[2].Value = objEntidadesCdES.Resultado;
+                    fila.Cells[2].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+
+                    if (objEntidadesCdES.Resultado == "ERRONEO")
                     {
-                        System.Media.SystemSounds.Exclamation.Play();
-                    }
+                        if (Flag_GenerarSonidoAccesoERROR == true)
+                        {
+                            System.Media.SystemSounds.Exclamation.Play();
+                        }
 
-                    fila.Cells[2].Style.SelectionBackColor = Color.Red;
-                    fila.Cells[2].Style.BackColor = Color.Red;
-                }
-                else
-                {
-                    if (Flag_GenerarSonidoAccesoOK == true)
-                    {
-                        System.Media.SystemSounds.Hand.Play();
-                    }
-
-                    fila.Cells[2].Style.SelectionBackColor = Color.Green;
-                    fila.Cells[2].Style.BackColor = Color.Green;
-                }
-
-                fila.Cells[3].Style.WrapMode = DataGridViewTriState.True;
-                fila.Cells[3].Value = objEntidadesCdES.Observacion;
-
-                fila.Cells[4].Style.Font = new Font(FontFamily.GenericSansSerif, 15, System.Drawing.FontStyle.Bold);
-                fila.Cells[4].Value = objEntidadesCdES.Ucp.ToString("dd-MM-yyyy");
-
-                fila.Cells[5].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                fila.Cells[5].Value = objEntidadesCdES.Controlador;
-
-                fila.Cells[7].Value = objEntidadesCdES.Id_Cliente;
-
-                byte[] arrayFoto = null;
-
-                if (objEntidadesCdES.Id_Cliente > 0)
-                {
-                    if (ObjLogicaCdEs.Foto_Clientes_Fotos(objEntidadesCdES.Id_Cliente, out arrayFoto) == true)
-                    {
-                        fila.Cells[6].Value = Image.FromStream(new MemoryStream(arrayFoto));
+                        fila.Cells[2].Style.SelectionBackColor = Color.Red;
+                        fila.Cells[2].Style.BackColor = Color.Red;
                     }
                     else
                     {
-                        if (objEntidadesCdES.Foto != "" && File.Exists(objEntidadesCdES.Foto))
+                        if (Flag_GenerarSonidoAccesoOK == true)
                         {
-                            using (var stream = new FileStream(objEntidadesCdES.Foto, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                            {
-                                Image daImg = Image.FromStream(stream);
-                                fila.Cells[6].Value = daImg.Clone();
-                            }
+                            System.Media.SystemSounds.Hand.Play();
+                        }
+
+                        fila.Cells[2].Style.SelectionBackColor = Color.Green;
+                        fila.Cells[2].Style.BackColor = Color.Green;
+                    }
+
+                    fila.Cells[3].Style.WrapMode = DataGridViewTriState.True;
+                    fila.Cells[3].Value = objEntidadesCdES.Observacion;
+
+                    fila.Cells[4].Style.Font = new Font(FontFamily.GenericSansSerif, 15, System.Drawing.FontStyle.Bold);
+                    fila.Cells[4].Value = objEntidadesCdES.Ucp.ToString("dd-MM-yyyy");
+
+                    fila.Cells[5].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    fila.Cells[5].Value = objEntidadesCdES.Controlador;
+
+                    fila.Cells[7].Value = objEntidadesCdES.Id_Cliente;
+
+                    byte[] arrayFoto = null;
+
+                    if (objEntidadesCdES.Id_Cliente > 0)
+                    {
+                        if (ObjLogicaCdEs.Foto_Clientes_Fotos(objEntidadesCdES.Id_Cliente, out arrayFoto) == true)
+                        {
+                            fila.Cells[6].Value = Image.FromStream(new MemoryStream(arrayFoto));
                         }
                         else
                         {
-                            fila.Cells[6].Value = Image.FromFile("imgStandBy.jpg");
+                            if (objEntidadesCdES.Foto != "" && File.Exists(objEntidadesCdES.Foto))
+                            {
+                                using (var stream = new FileStream(objEntidadesCdES.Foto, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                                {
+                                    Image daImg = Image.FromStream(stream);
+                                    fila.Cells[6].Value = daImg.Clone();
+                                    daImg.Dispose();
+                                }
+                            }
+                            else
+                            {
+                                fila.Cells[6].Value = Image.FromFile("imgStandBy.jpg");
+                            }
                         }
                     }
+                    else
+                    {
+                        fila.Cells[6].Value = Image.FromFile("imgStandBy.jpg");
+                    }
+
+                    dgvEgresos.Rows.Add(fila);
+
+                    fila.Dispose();
+
+                    dgvEgresos.Sort(dgvEgresos.Columns[0], ListSortDirection.Descending);
                 }
-                else
-                {
-                    fila.Cells[6].Value = Image.FromFile("imgStandBy.jpg");
-                }
-
-                dgvEgresos.Rows.Add(fila);
-
-                fila.Dispose();
-
-                dgvEgresos.Sort(dgvEgresos.Columns[0], ListSortDirection.Descending);
             }
         }
 

@@ -132,9 +132,13 @@ namespace CaldaLia
 
             if (chkFiltroPorPersona.Checked)
             {
-                // The text must hold one integer id. Convert.ToInt32 throws on empty text or on a
-                // comma-separated list such as 12,15.
-                Id_Cliente = Convert.ToInt32(txtFiltroPorPersona.Text);
+                // The text must hold one integer id. An empty text, or a comma-separated list such
+                // as 12,15, is refused.
+                if (!Int32.TryParse(txtFiltroPorPersona.Text, out Id_Cliente))
+                {
+                    MessageBox.Show("No se seleccionó ningun cliente");
+                    return;
+                }
             }
             else 
             {
@@ -338,7 +342,11 @@ namespace CaldaLia
             }
             if (chkFiltroPorPersona.Checked)
             {
-                Id_Cliente = Convert.ToInt32(txtFiltroPorPersona.Text);
+                if (!Int32.TryParse(txtFiltroPorPersona.Text, out Id_Cliente))
+                {
+                    MessageBox.Show("No se seleccionó ningun cliente");
+                    return;
+                }
             }
             else 
             {
@@ -370,6 +378,7 @@ namespace CaldaLia
                     // Opens the saved file with the application associated with its extension.
                     System.Diagnostics.Process.Start(saveFileDialogExcel.FileName);
                 }
+                formulario.Dispose();
             }
         }
 

@@ -55,8 +55,9 @@ namespace CaldaLia
                 if (pMovimiento.Foto != "" && File.Exists(pMovimiento.Foto))
                 {
                     using (var stream = new FileStream(pMovimiento.Foto, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (Image daImg = Image.FromStream(stream))
                     {
-                        return (Image)Image.FromStream(stream).Clone();
+                        return (Image)daImg.Clone();
                     }
                 }
             }
