@@ -6,7 +6,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD
-OUT=$ROOT/002_CaldaLia/bin/Debug/net48
+OUT=$ROOT/CaldaLia/bin/Debug/net48
 mkdir -p build
 
 if [ "${1:-}" = stop ]; then
