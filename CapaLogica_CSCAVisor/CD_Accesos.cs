@@ -6,7 +6,7 @@ namespace CapaLogica_CSCAVisor
 {
     public class CD_Accesos
     {
-        private CapaDatos_CSCAVisor.CD_Accesos ObjDatosCdControladores = new  CapaDatos_CSCAVisor.CD_Accesos();
+        private CapaDatos_CSCAVisor.CD_Accesos ObjDatosCdAccesos = new  CapaDatos_CSCAVisor.CD_Accesos();
         /// <summary>
         /// Returns whatever list the data layer builds. Any failure is rethrown as a plain
         /// Exception that keeps only the original message text.
@@ -17,7 +17,7 @@ namespace CapaLogica_CSCAVisor
 
             try
             {
-                Resultado = ObjDatosCdControladores.TraerTodosAccesos();
+                Resultado = ObjDatosCdAccesos.TraerTodosAccesos();
             }
             catch (Exception Ex)
             {

@@ -8,7 +8,7 @@ namespace CapaLogica_CSCAVisor
     /// </summary>
     public class CD_Log
     {
-        private CapaDatos_CSCAVisor.CD_Log ObjDatosDatos = new CapaDatos_CSCAVisor.CD_Log();
+        private CapaDatos_CSCAVisor.CD_Log ObjDatosCdLog = new CapaDatos_CSCAVisor.CD_Log();
 
         public DataTable Rpt_Log(DateTime pFecha)
         {
@@ -16,7 +16,7 @@ namespace CapaLogica_CSCAVisor
 
             try
             {
-                Resultado = ObjDatosDatos.Rpt_Log(pFecha);
+                Resultado = ObjDatosCdLog.Rpt_Log(pFecha);
             }
             catch (Exception Ex)
             {
