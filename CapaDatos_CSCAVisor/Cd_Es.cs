@@ -249,10 +249,10 @@ namespace CapaDatos_CSCAVisor
         /// Returns true and the raw bytes when the client has a row in Clientes_Fotos; otherwise it
         /// returns false and null. A row whose Foto is NULL makes the byte[] cast throw.
         /// </summary>
-        public bool Foto_Clientes_Fotos(int pId_Cliente, out byte[] pFotoBase64)
+        public bool Foto_Clientes_Fotos(int pId_Cliente, out byte[] pFoto)
         {
             bool vResultado = false;
-            pFotoBase64 = null;
+            pFoto = null;
             string vSQL = "SELECT TOP 1";
             vSQL = vSQL + " Foto";
             vSQL = vSQL + " FROM";
@@ -271,7 +271,7 @@ namespace CapaDatos_CSCAVisor
                 if (vSqlReader.HasRows == true)
                 {
                     vResultado = true;
-                    pFotoBase64 = (byte[])vSqlReader["Foto"];
+                    pFoto = (byte[])vSqlReader["Foto"];
                 }
             }
             catch (SqlException SQLEx)

@@ -108,17 +108,17 @@ namespace CapaLogica_CSCAVisor
         } // Fin Metodo TraerMovimientos
 
         /// <summary>
-        /// pFotoBase64 is set to null first so the out parameter always has a value, even when the
+        /// pFoto is set to null first so the out parameter always has a value, even when the
         /// call below throws.
         /// </summary>
-        public bool Foto_Clientes_Fotos(int pId_Cliente, out byte[] pFotoBase64)
+        public bool Foto_Clientes_Fotos(int pId_Cliente, out byte[] pFoto)
         {
             bool Resultado = false;
-            pFotoBase64 = null;
+            pFoto = null;
 
             try
             {
-                Resultado = ObjDatosCdEs.Foto_Clientes_Fotos(pId_Cliente, out pFotoBase64);
+                Resultado = ObjDatosCdEs.Foto_Clientes_Fotos(pId_Cliente, out pFoto);
             }
             catch (Exception Ex)
             {
