@@ -278,19 +278,15 @@ namespace CaldaLia
             if (Ult_Id_Es_Ingreso_Aux != Ult_Id_Es_Ingreso)
             {
 
-                List<int> Ingresos = new List<int>();
-
-                Ingresos = ObjLogicaCdEs.TraerMovimientos("E", Ult_Id_Es_Ingreso, Ult_Id_Es_Ingreso_Aux, Tipo_Filtro_Vista_PorAcceso_PorControlador, Id_Controladores, Id_Accesos);
+                List<int> Ingresos = ObjLogicaCdEs.TraerMovimientos("E", Ult_Id_Es_Ingreso, Ult_Id_Es_Ingreso_Aux, Tipo_Filtro_Vista_PorAcceso_PorControlador, Id_Controladores, Id_Accesos);
 
                 foreach (int id in Ingresos)
                 {
-                    CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = new CapaEntidades_CSCAVisor.Cd_Es();
-
                     // The last-seen id advances row by row, so if a later row throws, the next
                     // tick starts after the last row that was reached instead of repeating the
                     // whole batch.
                     Ult_Id_Es_Ingreso = id;
-                    objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(id);
+                    CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(id);
 
                     DataGridViewRow fila = new DataGridViewRow();
                     fila.CreateCells(dgvIngresos);
@@ -437,10 +433,8 @@ namespace CaldaLia
 
                 foreach (int id in Egresos)
                 {
-                    CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = new CapaEntidades_CSCAVisor.Cd_Es();
-
                     Ult_Id_Es_Egreso = id;
-                    objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(Ult_Id_Es_Egreso);
+                    CapaEntidades_CSCAVisor.Cd_Es objEntidadesCdES = ObjLogicaCdEs.TraerMovimiento(Ult_Id_Es_Egreso);
 
 
                     DataGridViewRow fila = new DataGridViewRow();

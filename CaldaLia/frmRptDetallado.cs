@@ -388,8 +388,7 @@ namespace CaldaLia
 
             if (formulario.ShowDialog(this) == DialogResult.OK)
             {
-                List<Clientes> ObjListaClientesSeleccionados = new List<Clientes>();
-                ObjListaClientesSeleccionados = formulario.ObjListaClientesSeleccionadosRetorno;
+                List<Clientes> ObjListaClientesSeleccionados = formulario.ObjListaClientesSeleccionadosRetorno;
                 if (ObjListaClientesSeleccionados.Count() > 0)
                 {
                     // Cleared only when something was selected. An OK with an empty list keeps the
