@@ -13,7 +13,7 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public List<CapaEntidades_CSCAVisor.CD_Accesos> TraerTodosAccesos()
         {
-            List<CapaEntidades_CSCAVisor.CD_Accesos> Resultado = new List<CapaEntidades_CSCAVisor.CD_Accesos>();
+            List<CapaEntidades_CSCAVisor.CD_Accesos> Resultado;
 
             try
             {

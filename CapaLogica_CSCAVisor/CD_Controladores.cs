@@ -14,7 +14,7 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public List<int> TraerControladores(string pTipoFiltro,string pId_Controladores,string pId_Accesos)
         {
-            List<int> Resultado = new List<int>();
+            List<int> Resultado;
 
             try
             {
@@ -35,7 +35,7 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public List<CapaEntidades_CSCAVisor.CD_Controladores> TraerTodosControladores()
         {
-            List<CapaEntidades_CSCAVisor.CD_Controladores> Resultado = new List<CapaEntidades_CSCAVisor.CD_Controladores>();
+            List<CapaEntidades_CSCAVisor.CD_Controladores> Resultado;
 
             try
             {

@@ -67,7 +67,7 @@ namespace CapaLogica_CSCAVisor
 
         public CapaEntidades_CSCAVisor.Cd_Es TraerMovimiento(int pId_ES)
         {
-            CapaEntidades_CSCAVisor.Cd_Es Resultado = new CapaEntidades_CSCAVisor.Cd_Es();
+            CapaEntidades_CSCAVisor.Cd_Es Resultado;
 
             try
             {
@@ -90,7 +90,7 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public List<int> TraerMovimientos(string pTipo, int pId_ES_Desde, int pId_ES_Hasta, string pTipoFiltro, string pId_Controladores, string pId_Accesos)
         {
-            List<int> Resultado = new List<int>();
+            List<int> Resultado;
 
             try
             {
@@ -131,7 +131,7 @@ namespace CapaLogica_CSCAVisor
 
         public DataTable MovimientosCliente_EnElDia(int pId_Cliente)
         {
-            DataTable Resultado = new DataTable();
+            DataTable Resultado;
 
             try
             {
@@ -148,7 +148,7 @@ namespace CapaLogica_CSCAVisor
 
         public DataTable CP_SCA_Rpt_Resumen(DateTime pFecha,string pMostrar_Entrada_EntSal ,string pTipoFiltro, string pId_Accesos, string pId_Controladores)
         {
-            DataTable Resultado = new DataTable();
+            DataTable Resultado;
 
             try
             {
@@ -165,7 +165,7 @@ namespace CapaLogica_CSCAVisor
 
         public DataTable CP_Browse_CD_ES_Log(DateTime pFecha_Desde, DateTime pFecha_Hasta, int pId_Cliente, string pTipo, string pResultado, string pTipoFiltro, string pId_Accesos, string pId_Controladores)
         {
-            DataTable Resultado = new DataTable();
+            DataTable Resultado;
 
             try
             {

@@ -12,7 +12,7 @@ namespace CapaLogica_CSCAVisor
 
         public DataTable Rpt_Log(DateTime pFecha)
         {
-            DataTable Resultado = new DataTable();
+            DataTable Resultado;
 
             try
             {

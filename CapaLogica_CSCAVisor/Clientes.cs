@@ -14,7 +14,7 @@ namespace CapaLogica_CSCAVisor
         /// </summary>
         public List<CapaEntidades_CSCAVisor.Clientes> BuscarClientes(string pTipoFiltro, int pFiltroId_Cliente, string pFiltroRazon_Social, string pFiltroId_Cliente_Externo)
         {
-            List<CapaEntidades_CSCAVisor.Clientes> Resultado = new List<CapaEntidades_CSCAVisor.Clientes>();
+            List<CapaEntidades_CSCAVisor.Clientes> Resultado;
 
             try
             {
