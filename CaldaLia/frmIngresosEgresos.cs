@@ -125,7 +125,6 @@ namespace CaldaLia
                 this.Text = System.Windows.Forms.Application.ProductName + " - " + System.Windows.Forms.Application.ProductVersion + ". CONTROLADORES: " + Id_Controladores;
             }
 
-            int PosicionInicialLbl_Ingresos = lblIngresos.Location.Y;
             int PosicionInicialBtnCerrar = btnCerrar.Location.Y;
 
             if (TipoAcceso == "ES")
