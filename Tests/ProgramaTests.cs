@@ -312,7 +312,7 @@ namespace CaldaLia.Tests
             guardar.InitialDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
 
             using (var dialogos = Ui.Answer(
-                dialogo => ((IButtonControl)dialogo.AcceptButton).PerformClick(),
+                dialogo => dialogo.AcceptButton.PerformClick(),
                 abrir => Ui.Control<Button>(abrir, "btnNo").PerformClick()))
             {
                 Ui.Control<Button>(form, "btnExportarExcel").PerformClick();
